@@ -1,0 +1,91 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using NorreVio.Classes.Xml;
+using System.Xml.Serialization;
+
+namespace NorreVio.Classes
+{
+    /// <summary>
+    /// XmlSerializer writes the root element as ArquivoRelImpXML in no namespace, so saved files
+    /// and Carregar must agree on this name.
+    /// </summary>
+    [Serializable, XmlRoot("ArquivoRelImpXML", Namespace = "", IsNullable = false)]
+    public class ArquivoRelImpXML
+    {
+        /// <summary>
+        /// XmlSerializer requires this public parameterless constructor to build the object when
+        /// loading.
+        /// </summary>
+        public ArquivoRelImpXML()
+        {
+        }
+
+        public string Codigo { get; set; }
+
+        public Classes.UFBrasilEnum UF { get; set; }
+
+        public string NodoPrincipal { get; set; }
+
+        public string Cidade { get; set; }
+
+        public string Descricao { get; set; }
+
+        public string Adi { get; set; }
+
+        /// <summary>
+        /// Initialized here so a new layout or a file without this element still has an empty list
+        /// rather than null.
+        /// </summary>
+        public Classes.Xml.ListaCampos ListaCampos = new NorreVio.Classes.Xml.ListaCampos();
+
+        public bool Salvar(string sFileName)
+        {
+            try
+            {
+                XmlSerializer oSerializer = new XmlSerializer(typeof(ArquivoRelImpXML));
+                TextWriter oTextWriter = new StreamWriter(sFileName);
+                oSerializer.Serialize(oTextWriter, this);
+                // If Serialize throws, Close is skipped and the file handle stays open until
+                // collected, which can block a later save to the same path.
+                oTextWriter.Close();
+            }
+            catch 
+            {
+                // Any failure, including a bad path or no write permission, is reported only as
+                // false.
+                return false;
+            }
+
+            return true;
+        }
+        
+        public static ArquivoRelImpXML Carregar(string sFileName)
+        {
+            ArquivoRelImpXML oArquivoRelImpXML = null;
+
+            ///
+            /// Caso o arquivo nao exista retorna SEM RECURSO
+            /// 
+            if (!File.Exists(sFileName))
+            {
+                return null;
+            }
+
+            try
+            {
+                XmlSerializer oSerializer = new XmlSerializer(typeof(ArquivoRelImpXML));
+                FileStream oFileStream = new FileStream(sFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+                oArquivoRelImpXML = (ArquivoRelImpXML)oSerializer.Deserialize(oFileStream);
+                oFileStream.Close();
+            }
+            catch 
+            {
+                // A corrupt or unreadable file is treated the same as a missing one: null, with
+                // the cause discarded.
+                return null;
+            }
+            return oArquivoRelImpXML;
+        }
+    }
+}
