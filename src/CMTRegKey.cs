@@ -54,7 +54,8 @@ namespace NorreVio.Classes
         public bool Gravar(string sNomeChave, object oValor)
         {
             // Two attempts. When writing under the current base key throws, the base switches to
-            // HKCU and the write is retried there; if that also fails, false is returned.
+            // HKCU and the write is retried there; if that also fails, the error is shown and
+            // false is returned.
             for (int i = 1; i <= 2; i++ )
             {
                 try
@@ -66,7 +67,7 @@ namespace NorreVio.Classes
                 }
                 catch (Exception e)
                 {
-                    if (i == 2 && oChaveRegistroBasico == Microsoft.Win32.Registry.LocalMachine) 
+                    if (i == 2)
                     {
                         MostrarMensagemErro(e, "Gravando registro " + sNomeChave.ToUpper());
                         return false;
@@ -124,14 +125,14 @@ namespace NorreVio.Classes
             try
             {
                 // CreateSubKey creates the subkey if absent, so the delete always has a key to act
-                // on. DeleteValue throws when the value does not exist, which lands in the catch
-                // and returns false.
+                // on. The value name is upper-cased as Gravar wrote it. DeleteValue throws when the
+                // value does not exist, which lands in the catch and returns false.
                 Microsoft.Win32.RegistryKey RegKeyTmp = oChaveRegistroBasico.CreateSubKey(oSubChave);
                 if (RegKeyTmp == null)
                 {
                     return true;
                 }
-                RegKeyTmp.DeleteValue(sNomeChave);
+                RegKeyTmp.DeleteValue(sNomeChave.ToUpper());
                 return true;
             }
             catch (Exception e)
