@@ -56,9 +56,9 @@ namespace NorreVio.Classes
             if (sPath == string.Empty)
             {
                 // The folder comes from the Ajuda value and the file name is appended to it. When
-                // the value is empty the path stays empty, so the next call reads the registry
-                // again.
-                sPath = (string)Microsoft.Win32.Registry.GetValue(sKey, sValueName, string.Empty);
+                // the value is empty, or the key is missing and GetValue gives null, the path stays
+                // empty, so the next call reads the registry again.
+                sPath = (string)Microsoft.Win32.Registry.GetValue(sKey, sValueName, string.Empty) ?? string.Empty;
                 if (sPath != string.Empty)
                 {
                     sPath = sPath + "\\MTFiscal.chm";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace NorreVio.Classes.Xml
 {
@@ -132,10 +133,10 @@ namespace NorreVio.Classes.Xml
             // converte real em centavos
             if (retorno.Equals("[07]"))
             {
-                // The dot becomes a comma before parsing with the current culture, so a
-                // comma-decimal culture is assumed: 12.34 gives 1234,00. Empty or non-numeric text
-                // throws.
-                decimal d = Convert.ToDecimal(StringList[0].Replace(".", ","))*100;
+                // The dot becomes a comma before parsing with the pt-BR culture, whatever the
+                // current one: 12.34 gives 1234,00, written with the current culture's decimal
+                // separator. Empty or non-numeric text throws.
+                decimal d = Convert.ToDecimal(StringList[0].Replace(".", ","), new CultureInfo("pt-BR"))*100;
                 retorno = string.Format("{0:0.00}", d);
             }
 
@@ -144,8 +145,8 @@ namespace NorreVio.Classes.Xml
             {
                 StringList[0] = StringList[0].Replace("(", "");
                 StringList[0] = StringList[0].Replace(")", "");
-                // Exactly two characters give empty: (12)345 gives 12, but 12 gives nothing.
-                retorno = (StringList[0].Length > 2 ? StringList[0].Substring(0,2) : "");
+                // Fewer than two characters give empty: (12)345 and 12 give 12.
+                retorno = (StringList[0].Length >= 2 ? StringList[0].Substring(0,2) : "");
             }
 
             // pega os ultimos características depois da mascara

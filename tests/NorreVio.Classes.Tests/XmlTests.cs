@@ -78,7 +78,7 @@ namespace NorreVio.Classes.Tests
         [InlineData("[08]", "2", "C")]
         [InlineData("[08]", "1", "N")]
         [InlineData("[06]", "(12)345", "12")]
-        [InlineData("[06]", "12", "")]
+        [InlineData("[06]", "12", "12")]
         [InlineData("[05]", "(12)345", "345")]
         [InlineData("[05]", "12345", "345")]
         [InlineData("[04]", "CANCELADA", "S")]
@@ -91,13 +91,15 @@ namespace NorreVio.Classes.Tests
         }
 
         [Fact]
-        public void RealEmCentavosComVirgulaDecimal()
+        public void RealEmCentavosEmQualquerCultura()
         {
             CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
             try
             {
                 Assert.Equal("1234,00", new MascaraCampo(";", "12.34").ReplaceString("[07]"));
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Assert.Equal("1234.00", new MascaraCampo(";", "12.34").ReplaceString("[07]"));
             }
             finally
             {
