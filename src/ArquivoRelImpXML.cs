@@ -44,11 +44,10 @@ namespace NorreVio.Classes
             try
             {
                 XmlSerializer oSerializer = new XmlSerializer(typeof(ArquivoRelImpXML));
-                TextWriter oTextWriter = new StreamWriter(sFileName);
-                oSerializer.Serialize(oTextWriter, this);
-                // If Serialize throws, Close is skipped and the file handle stays open until
-                // collected, which can block a later save to the same path.
-                oTextWriter.Close();
+                using (TextWriter oTextWriter = new StreamWriter(sFileName))
+                {
+                    oSerializer.Serialize(oTextWriter, this);
+                }
             }
             catch 
             {
@@ -75,9 +74,10 @@ namespace NorreVio.Classes
             try
             {
                 XmlSerializer oSerializer = new XmlSerializer(typeof(ArquivoRelImpXML));
-                FileStream oFileStream = new FileStream(sFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                oArquivoRelImpXML = (ArquivoRelImpXML)oSerializer.Deserialize(oFileStream);
-                oFileStream.Close();
+                using (FileStream oFileStream = new FileStream(sFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    oArquivoRelImpXML = (ArquivoRelImpXML)oSerializer.Deserialize(oFileStream);
+                }
             }
             catch 
             {

@@ -62,7 +62,10 @@ namespace NorreVio.Classes
                 {
                     // CreateSubKey opens the subkey or creates it. The value name is upper-cased,
                     // the same form Ler looks up.
-                    oChaveRegistroBasico.CreateSubKey(oSubChave).SetValue(sNomeChave.ToUpper(), oValor);
+                    using (Microsoft.Win32.RegistryKey RegKeyTmp = oChaveRegistroBasico.CreateSubKey(oSubChave))
+                    {
+                        RegKeyTmp.SetValue(sNomeChave.ToUpper(), oValor);
+                    }
                     return true;
                 }
                 catch (Exception e)
@@ -110,6 +113,10 @@ namespace NorreVio.Classes
                         MostrarMensagemErro(e, "Lendo registro " + sNomeChave.ToUpper());
                         return null;
                     }
+                    finally
+                    {
+                        RegistryKeyTemporaria.Close();
+                    }
                 }
             }
             return null;
@@ -127,13 +134,15 @@ namespace NorreVio.Classes
                 // CreateSubKey creates the subkey if absent, so the delete always has a key to act
                 // on. The value name is upper-cased as Gravar wrote it. DeleteValue throws when the
                 // value does not exist, which lands in the catch and returns false.
-                Microsoft.Win32.RegistryKey RegKeyTmp = oChaveRegistroBasico.CreateSubKey(oSubChave);
-                if (RegKeyTmp == null)
+                using (Microsoft.Win32.RegistryKey RegKeyTmp = oChaveRegistroBasico.CreateSubKey(oSubChave))
                 {
+                    if (RegKeyTmp == null)
+                    {
+                        return true;
+                    }
+                    RegKeyTmp.DeleteValue(sNomeChave.ToUpper());
                     return true;
                 }
-                RegKeyTmp.DeleteValue(sNomeChave.ToUpper());
-                return true;
             }
             catch (Exception e)
             {
