@@ -13,7 +13,7 @@ namespace NorreVio.Classes
         const string sSubKey = @"Software\ELDETEC Sistemas\";
         const string sFileName = @"MTFiscal.chm";
         const string sValueName = "Ajuda";
-        const string sKey = @"HKEY_LOCAL_MACHINE\Software\ELDETEC Sistemas\";
+        const string sKey = sRoot + @"\" + sSubKey;
         /// <summary>
         /// Static cache of the full help file path. It is filled on the first successful
         /// OpenHelpFile and reused afterwards.
@@ -61,7 +61,7 @@ namespace NorreVio.Classes
                 sPath = (string)Microsoft.Win32.Registry.GetValue(sKey, sValueName, string.Empty) ?? string.Empty;
                 if (sPath != string.Empty)
                 {
-                    sPath = sPath + "\\MTFiscal.chm";
+                    sPath = sPath + "\\" + sFileName;
                 }
                 else
                 {
