@@ -61,8 +61,6 @@ namespace NorreVio.Classes
         
         public static ArquivoRelImpXML Carregar(string sFileName)
         {
-            ArquivoRelImpXML oArquivoRelImpXML = null;
-
             ///
             /// Caso o arquivo nao exista retorna SEM RECURSO
             /// 
@@ -76,7 +74,7 @@ namespace NorreVio.Classes
                 XmlSerializer oSerializer = new XmlSerializer(typeof(ArquivoRelImpXML));
                 using (FileStream oFileStream = new FileStream(sFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    oArquivoRelImpXML = (ArquivoRelImpXML)oSerializer.Deserialize(oFileStream);
+                    return (ArquivoRelImpXML)oSerializer.Deserialize(oFileStream);
                 }
             }
             catch 
@@ -85,7 +83,6 @@ namespace NorreVio.Classes
                 // the cause discarded.
                 return null;
             }
-            return oArquivoRelImpXML;
         }
     }
 }

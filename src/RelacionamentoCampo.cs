@@ -62,7 +62,7 @@ namespace NorreVio.Classes
                 if ( LinhaNoAdi is CampoLinhaAdi)
                 {
                     // Parsed from the fourth pipe-delimited token: "C|12|Nome|3" gives 3.
-                    return (LinhaNoAdi as CampoLinhaAdi).NumTipoLinha;                    
+                    return LinhaNoAdi.NumTipoLinha;                    
                 }
 
                 return -1;
