@@ -11,7 +11,7 @@ namespace NorreVio.Classes
         public static extern IntPtr LoadLibrary(string libraryName);
 
         [DllImport("kernel32", SetLastError = true)]
-        public static extern IntPtr GetProcAddress(IntPtr hwnd, string procedureName);
+        public static extern IntPtr GetProcAddress(IntPtr hModule, string procedureName);
 
         /// <summary>
         /// Método que efetua a verificação do tipo de SO (x86, x64)
@@ -41,16 +41,16 @@ namespace NorreVio.Classes
         private static IsWow64ProcessDelegate GetIsWow64ProcessDelegate()
         {
             //Recuperando o ponteiro da função
-            IntPtr ptrIntPtr = LoadLibrary("kernel32");
+            IntPtr ptrKernel32 = LoadLibrary("kernel32");
             //Caso encontre
-            if (ptrIntPtr != IntPtr.Zero)
+            if (ptrKernel32 != IntPtr.Zero)
             {
-                IntPtr procAdress = GetProcAddress(ptrIntPtr, "IsWow64Process");
+                IntPtr procAddress = GetProcAddress(ptrKernel32, "IsWow64Process");
 
                 //Caso encontre a função
-                if (procAdress != IntPtr.Zero)
+                if (procAddress != IntPtr.Zero)
                 {
-                    return (IsWow64ProcessDelegate)Marshal.GetDelegateForFunctionPointer(procAdress, typeof(IsWow64ProcessDelegate));
+                    return (IsWow64ProcessDelegate)Marshal.GetDelegateForFunctionPointer(procAddress, typeof(IsWow64ProcessDelegate));
                 }
             }
 

@@ -19,12 +19,12 @@ namespace NorreVio.Classes.Xml
         {
                 // Exact, case-sensitive tag match, limited to IsOneToN entries. The first match in
                 // list order wins, and no match gives -1.
-                var x = from campoXml in this
+                var tiposLinha = from campoXml in this
                                  where campoXml.CampoXml == sCampo && campoXml.IsOneToN
                                  select campoXml.TipoLinha;
-                if(x.Count() > 0)
+                if(tiposLinha.Count() > 0)
                 {
-                    return x.First();
+                    return tiposLinha.First();
                 }
 
                 return -1;

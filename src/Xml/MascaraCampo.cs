@@ -43,13 +43,13 @@ namespace NorreVio.Classes.Xml
 
         /// <summary>
         /// </summary>
-        public string this[int x]
+        public string this[int index]
         {
             get {
                 // Positions past the end read as empty.
-                if (x < StringList.Count)
+                if (index < StringList.Count)
                 {
-                    return StringList[x];
+                    return StringList[index];
                 }
                 return string.Empty;
             }
