@@ -136,7 +136,7 @@ namespace NorreVio.Classes.Xml
                 // The dot becomes a comma before parsing with the pt-BR culture, whatever the
                 // current one: 12.34 gives 1234,00, written with the current culture's decimal
                 // separator. Empty or non-numeric text throws.
-                decimal d = Convert.ToDecimal(StringList[0].Replace(".", ","), new CultureInfo("pt-BR"))*100;
+                decimal d = Convert.ToDecimal(StringList[0].Replace(".", ","), CultureInfo.GetCultureInfo("pt-BR"))*100;
                 retorno = string.Format("{0:0.00}", d);
             }
 
